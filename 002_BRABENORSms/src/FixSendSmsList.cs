@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Utility;
+using BRABENOR.Member.Utility;
 
 namespace BRABENOR.Sms
 {

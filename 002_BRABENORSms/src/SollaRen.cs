@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using BRABENOR.Sms.DAL;
+using DbConfig = BRABENOR.Sms.DAL.DbConfig;
 using System.Net;
 using BRABENOR.Sms.BRABENORSms;
 using BRABENOR.Sms.Model;

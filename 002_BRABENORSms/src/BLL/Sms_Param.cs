@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using BRABENOR.Sms.Model;
-using Utility;
+using BRABENOR.Member.Utility;
 
 namespace BRABENOR.Sms.BLL
 {

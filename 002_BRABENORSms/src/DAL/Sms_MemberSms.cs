@@ -4,7 +4,7 @@ using System.Data;
 using System.Text;
 using System.Data.SqlClient;
 using BRABENOR.Sms.DBUtility;
-using Utility;
+using BRABENOR.Member.Utility;
 namespace BRABENOR.Sms.DAL
 {
 	/// <summary>

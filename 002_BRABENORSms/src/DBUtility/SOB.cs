@@ -1,6 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using Utility;
+using BRABENOR.Member.Utility;
 
 namespace BRABENOR.Sms.DBUtility
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BRABENOR.Sms.Utility;
+using BRABENOR.Member.Utility;
 
 
 namespace BRABENOR.Sms.Model

@@ -1,0 +1,36 @@
+using System;
+using BRABENOR.Sms;
+using Xunit;
+
+// The tests share one database, one gateway and the program's static queue, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BRABENOR.Tests
+{
+    /// <summary>
+    /// The stand-ins that tests/run starts before the tests: SQL Server (database BRABENORSms, made
+    /// from the schema script) on BRABENOR_SQL_PORT and the SMS gateway on BRABENOR_SMS_PORT.
+    /// </summary>
+    static class StandIns
+    {
+        public static string ConnectionString
+        {
+            get { return "Data Source=127.0.0.1," + Environment.GetEnvironmentVariable("BRABENOR_SQL_PORT") + ";Initial Catalog=BRABENORSms;User ID=sa;Password=sa;Connect Timeout=10"; }
+        }
+
+        public static string GatewayUrl
+        {
+            get { return "http://127.0.0.1:" + Environment.GetEnvironmentVariable("BRABENOR_SMS_PORT") + "/SmsService.asmx"; }
+        }
+
+        /// <summary>A SollaRen joined as the program joins it: connection set, account reloaded.</summary>
+        public static SollaRen NewSollaRen()
+        {
+            SollaRen sollaRen = new SollaRen();
+            sollaRen.api.Url = GatewayUrl;
+            sollaRen.SetConnecString(ConnectionString);
+            sollaRen.ReloadCompany();
+            return sollaRen;
+        }
+    }
+}
