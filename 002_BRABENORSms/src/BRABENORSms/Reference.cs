@@ -12,7 +12,10 @@ namespace BRABENOR.Sms.BRABENORSms {
         
         /// <remarks/>
         public SmsService() {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["SmsServiceUrl"];
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["SmsServiceUrl"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
         }
         
         /// <remarks/>
