@@ -96,7 +96,7 @@ namespace BRABENOR.Tests
 
         static Model.Sms_SendSms NewModel(int isFixedTime, DateTime due)
         {
-            return new Model.Sms_SendSms { Receivers = "13800138000", SendContent = "会员您好", IsFixedTime = isFixedTime, FixedTime = due, SendDate = DateTime.Now, NextSendTime = due, RrID = "" };
+            return new Model.Sms_SendSms { Receivers = "13800138000", SendContent = "会员您好", IsFixedTime = isFixedTime, FixedTime = due, SendDate = DateTime.Now, NextSendTime = due };
         }
 
         /// <summary>A row left in the database as the program finds it at its start.</summary>

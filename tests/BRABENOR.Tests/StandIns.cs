@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using BRABENOR.Sms;
 using Xunit;
 
@@ -13,6 +14,15 @@ namespace BRABENOR.Tests
     /// </summary>
     static class StandIns
     {
+        static StandIns()
+        {
+            // xunit under Mono gives the test domain a base directory without the trailing slash that the
+            // program's BaseDirectory + "SmsTemplate\\" and Logger's BaseDirectory + "ServerLog.config" rely on.
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
+            if (!setup.ApplicationBase.EndsWith("/"))
+                setup.ApplicationBase += "/";
+        }
+
         public static string ConnectionString
         {
             get { return "Data Source=127.0.0.1," + Environment.GetEnvironmentVariable("BRABENOR_SQL_PORT") + ";Initial Catalog=BRABENORSms;User ID=sa;Password=sa;Connect Timeout=10"; }
