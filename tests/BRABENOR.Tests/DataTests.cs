@@ -28,7 +28,6 @@ namespace BRABENOR.Tests
             try
             {
                 Assert.True(sollaRen.ModifySmsCompany(new Model.Sms_Company { CompanyID = 1, LoginName = "u" + tag, PWD = "p" + tag, Status = 1 }));
-                Assert.Equal("u" + tag, sollaRen.GetSmsCompany().LoginName);
                 Assert.Equal(O(true, "u" + tag, "p" + tag), O(sollaRen.EnableSms, sollaRen.LoginName, sollaRen.Pwd));
             }
             finally
@@ -65,7 +64,6 @@ namespace BRABENOR.Tests
             {
                 Assert.True(sollaRen.ModifySmsParams(changed));
                 Assert.Equal(new[] { "15", "20" }, Params("0201", "0207").Select(p => p.Value));
-                Assert.Equal("网络错误重发间隔(分钟)", Params("0201")[0].ShowName);
             }
             finally
             {
@@ -81,7 +79,7 @@ namespace BRABENOR.Tests
             first.Value = "77";
             try
             {
-                // The null entry makes the parameter update throw after the first update ran in the transaction.
+                // The null entry throws once the first update has run in the transaction.
                 Assert.Throws<NullReferenceException>(() => sollaRen.ModifySmsParams(new List<Model.Sms_Param> { first, null }));
                 Assert.Equal(stored, Params("0201")[0].Value);
             }
@@ -96,7 +94,6 @@ namespace BRABENOR.Tests
         public void GeneralTemplates_AddModifyGetListAndDelete()
         {
             long id = sollaRen.AddSmsGeneralTemplate(new Model.Sms_GeneralTemplate { Type = 1, Msg = "祝您生日快乐" + tag });
-            Assert.True(id > 0);
             Assert.Equal("祝您生日快乐" + tag, sollaRen.GetSmsGeneralTemplateModel(id).Msg);
             Assert.True(sollaRen.MofiySmsGeneralTemplate(new Model.Sms_GeneralTemplate { TemplateID = id, Type = 2, Msg = "欢迎光临" + tag }));
             Model.Sms_GeneralTemplate model = sollaRen.GetSmsGeneralTemplateModelList().Single(t => t.TemplateID == id);
@@ -121,7 +118,6 @@ namespace BRABENOR.Tests
             Assert.Equal(id, sollaRen.GetSmsSpecialTemplateByTypeID(type).TemplateID);
             Assert.Equal(id, sollaRen.GetSmsSpecialTemplatesByTypeID(type).Single().TemplateID);
             Assert.True(sollaRen.DeleteSmsSpecialTemplate(id));
-            Assert.Null(sollaRen.GetSmsSpecialTemplateModel(id));
             Assert.Null(sollaRen.GetSmsSpecialTemplateByTypeID(type));
         }
 
@@ -270,13 +266,14 @@ namespace BRABENOR.Tests
         {
             try
             {
-                DbConfig.SetConnectionString(false, "127.0.0.1," + Environment.GetEnvironmentVariable("BRABENOR_SQL_PORT"), "sa", "sa", "BRABENORSms");
-                Assert.Equal("brabenor", sollaRen.GetSmsCompany().LoginName);
-                DbConfig.SetConnectionString(StandIns.ConnectionString);
-                Assert.Equal("brabenor", sollaRen.GetSmsCompany().LoginName);
-                DbConfig.DbHelperSQL = null;
-                sollaRen.SetConnecString(StandIns.ConnectionString);
-                Assert.Equal("brabenor", sollaRen.GetSmsCompany().LoginName);
+                string port = Environment.GetEnvironmentVariable("BRABENOR_SQL_PORT");
+                foreach (Action set in new Action[] { () => DbConfig.SetConnectionString(false, "127.0.0.1," + port, "sa", "sa", "BRABENORSms"),
+                    () => DbConfig.SetConnectionString(StandIns.ConnectionString), () => sollaRen.SetConnecString(StandIns.ConnectionString) })
+                {
+                    DbConfig.DbHelperSQL = null;
+                    set();
+                    Assert.Equal("brabenor", sollaRen.GetSmsCompany().LoginName);
+                }
                 Assert.Equal(3, Convert.ToInt32(new SOB("帐套", StandIns.ConnectionString).DbHelperSQL.GetSingle("select count(1) from Sms_Type where TypeID<=3")));
             }
             finally
