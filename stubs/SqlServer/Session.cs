@@ -141,9 +141,9 @@ sealed partial class Session : IDisposable
                 if (res != null) w.Result(res);
                 w.Done(token, more | (count >= 0 ? 0x10 : 0), curCmd, Math.Max(count, 0));
             }
-            catch (Exception e) when (e is SqlError || e is SqliteException || e is FormatException || e is InvalidCastException || e is IOException || e is UnauthorizedAccessException)
+            catch (Exception e)
             {
-                var err = e as SqlError ?? (e is SqliteException se ? Map(se) : new SqlError(e is FormatException || e is InvalidCastException ? 245 : 5123, e.Message));
+                var err = e as SqlError ?? (e is SqliteException se ? Map(se) : new SqlError(50000, e.Message));
                 w.Error(err.Number, err.Message);
                 w.Done(token, rpc ? 3 : 2, 0, 0);
                 LastError = err.Message;

@@ -103,18 +103,23 @@ sealed class Tds
             while ((m = ReadMessage()) != null)
             {
                 var (type, status, data) = m.Value;
-                if (Environment.GetEnvironmentVariable("TDS_DUMP") != null)
-                    Console.Error.WriteLine($"<< {type:X2} {status:X2} {Convert.ToHexString(data)}");
                 if ((status & 0x18) != 0) s.Reset();
                 w = new W();
-                if (type == 6) { w.Done(0xFD, 0x20, 0, 0); Send(w); continue; }
-                var r = new BinaryReader(new MemoryStream(data), Encoding.Unicode);
-                r.BaseStream.Position = r.ReadInt32(); // ALL_HEADERS
-                if (type == 1)
-                    s.Execute(new string(r.ReadChars((int)(r.BaseStream.Length - r.BaseStream.Position) / 2)), null, w, false);
-                else if (type == 3) Rpc(r, s, w);
-                else if (type == 0x0E) Tm(r, s, w);
-                else { w.Error(0, "unsupported message type " + type); w.Done(0xFD, 2, 0, 0); }
+                try
+                {
+                    if (type == 6) { w.Done(0xFD, 0x20, 0, 0); Send(w); continue; }
+                    var r = new BinaryReader(new MemoryStream(data), Encoding.Unicode);
+                    r.BaseStream.Position = r.ReadInt32(); // ALL_HEADERS
+                    if (type == 1)
+                        s.Execute(new string(r.ReadChars((int)(r.BaseStream.Length - r.BaseStream.Position) / 2)), null, w, false);
+                    else if (type == 3) Rpc(r, s, w);
+                    else if (type == 0x0E) Tm(r, s, w);
+                    else throw new InvalidDataException("message type " + type + " is not carried");
+                }
+                catch (Exception e) when (e is not IOException)
+                {
+                    w = new W(); w.Error(50000, e.Message); w.Done(0xFD, 2, 0, 0);
+                }
                 Send(w);
             }
         }

@@ -522,7 +522,7 @@ namespace BRABENOR.Sms.DBUtility
             }
             finally
             {
-                Conn.Close();
+                if (Conn != null) Conn.Close();
             }
         }
         /// <summary>
