@@ -88,10 +88,7 @@ namespace BRABENOR.Tests
         public void Start_WritesTheLogFile()
         {
             StartProgram();
-            string log = Path.Combine(dir, "ServerLog.log");
-            for (int i = 0; i < 150 && !(File.Exists(log) && File.ReadAllText(log).Contains("短信服务已启动")); i++)
-                Thread.Sleep(200);
-            Assert.Contains("短信服务已启动", File.ReadAllText(log));
+            Assert.Contains("短信服务已启动", File.ReadAllText(Path.Combine(dir, "ServerLog.log")));
         }
 
         static Model.Sms_SendSms NewModel(int isFixedTime, DateTime due)
@@ -141,6 +138,10 @@ namespace BRABENOR.Tests
                 + StandIns.ConnectionString + "\" /></connectionStrings><appSettings><add key=\"SmsServiceUrl\" value=\"http://127.0.0.1:"
                 + gatewayPort + "/SmsService.asmx\" /></appSettings></configuration>");
             program = Start("mono", "BRABENOR.Sms.exe", dir);
+            // Up once it logs its start, after it loaded the queue and started both threads.
+            string log = Path.Combine(dir, "ServerLog.log");
+            for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log).Contains("短信服务已启动")); i++)
+                Thread.Sleep(100);
         }
 
         static Process Start(string fileName, string arguments, string workingDirectory)
