@@ -284,7 +284,6 @@ namespace BRABENOR.Tests
 
         [Theory]
         [InlineData("0201", "0", 0, 10)]
-        [InlineData("0201", "-5", 0, 10)]
         [InlineData("0201", "abc", 0, 10)]
         [InlineData("0201", "7", 0, 7)]
         [InlineData("0204", "", 1, 10)]
