@@ -2,8 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using BRABENOR.Sms;
 using BRABENOR.Sms.DAL;
@@ -20,7 +18,7 @@ namespace BRABENOR.Tests
     public class ProgramTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "brabenor-" + Guid.NewGuid().ToString("N"));
-        readonly int gatewayPort = FreePort();
+        readonly int gatewayPort = StandIns.FreePort();
         readonly SollaRen sollaRen = StandIns.NewSollaRen();
         readonly BLL.Sms_SendSms bll = new BLL.Sms_SendSms();
         Process program, gateway;
@@ -121,12 +119,7 @@ namespace BRABENOR.Tests
 
         void StartGateway(string options)
         {
-            gateway = Start("dotnet", "\"" + Environment.GetEnvironmentVariable("BRABENOR_SMS_DLL") + "\" --port " + gatewayPort + " --account brabenor:123456:1000 " + options, null);
-            for (int i = 0; i < 300; i++)
-            {
-                try { new TcpClient("127.0.0.1", gatewayPort).Close(); return; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            gateway = StandIns.StartGateway(gatewayPort, options);
         }
 
         void StartProgram()
@@ -137,31 +130,13 @@ namespace BRABENOR.Tests
             File.WriteAllText(Path.Combine(dir, "BRABENOR.Sms.exe.config"), "<configuration><connectionStrings><add name=\"BRABENORSms\" connectionString=\""
                 + StandIns.ConnectionString + "\" /></connectionStrings><appSettings><add key=\"SmsServiceUrl\" value=\"http://127.0.0.1:"
                 + gatewayPort + "/SmsService.asmx\" /></appSettings></configuration>");
-            program = Start("mono", "BRABENOR.Sms.exe", dir);
+            program = Process.Start(new ProcessStartInfo("mono", "BRABENOR.Sms.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            program.OutputDataReceived += delegate { };
+            program.BeginOutputReadLine();
             // Up once it logs its start, after it loaded the queue and started both threads.
             string log = Path.Combine(dir, "ServerLog.log");
             for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log).Contains("短信服务已启动")); i++)
                 Thread.Sleep(100);
-        }
-
-        static Process Start(string fileName, string arguments, string workingDirectory)
-        {
-            ProcessStartInfo info = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
-            if (workingDirectory != null)
-                info.WorkingDirectory = workingDirectory;
-            Process process = Process.Start(info);
-            process.OutputDataReceived += delegate { };
-            process.BeginOutputReadLine();
-            return process;
-        }
-
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public void Dispose()

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using BRABENOR.Sms;
 using BRABENOR.Sms.BRABENORSms;
@@ -127,8 +125,8 @@ namespace BRABENOR.Tests
         [Fact]
         public void SendEx_StoresStatus4_WhenTheReportIsDelayed_Then7FromTheStatusQuery()
         {
-            int port = FreePort();
-            using (Process gateway = StartGateway(port, "--delay 1"))
+            int port = StandIns.FreePort();
+            using (Process gateway = StandIns.StartGateway(port, "--delay 1"))
             {
                 try
                 {
@@ -154,7 +152,7 @@ namespace BRABENOR.Tests
         [Fact]
         public void SendEx_StoresStatus10AndQueuesTheRow_WhenTheGatewayIsUnreachable()
         {
-            sollaRen.api.Url = "http://127.0.0.1:" + FreePort() + "/SmsService.asmx";
+            sollaRen.api.Url = "http://127.0.0.1:" + StandIns.FreePort() + "/SmsService.asmx";
             Model.Sms_SendSms row = Send("13800138000", "会员您好");
             Assert.Equal(10, row.Status);
             Assert.Equal(106, row.ReturnCode);
@@ -208,28 +206,6 @@ namespace BRABENOR.Tests
         SollaRenApi Api(string pwd)
         {
             return new SollaRenApi("brabenor", pwd) { Url = StandIns.GatewayUrl };
-        }
-
-        static Process StartGateway(int port, string options)
-        {
-            Process process = Process.Start(new ProcessStartInfo("dotnet", "\"" + Environment.GetEnvironmentVariable("BRABENOR_SMS_DLL") + "\" --port " + port + " --account brabenor:123456:1000 " + options) { UseShellExecute = false, RedirectStandardOutput = true });
-            process.OutputDataReceived += delegate { };
-            process.BeginOutputReadLine();
-            for (int i = 0; i < 300; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); break; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
-            return process;
-        }
-
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using BRABENOR.Sms;
 using Xunit;
 
@@ -41,6 +45,29 @@ namespace BRABENOR.Tests
             sollaRen.SetConnecString(ConnectionString);
             sollaRen.ReloadCompany();
             return sollaRen;
+        }
+
+        /// <summary>A gateway stand-in of a test's own, with the account of the schema's row 1.</summary>
+        public static Process StartGateway(int port, string options)
+        {
+            Process process = Process.Start(new ProcessStartInfo("dotnet", "\"" + Environment.GetEnvironmentVariable("BRABENOR_SMS_DLL") + "\" --port " + port + " --account brabenor:123456:1000 " + options) { UseShellExecute = false, RedirectStandardOutput = true });
+            process.OutputDataReceived += delegate { };
+            process.BeginOutputReadLine();
+            for (int i = 0; i < 300; i++)
+            {
+                try { new TcpClient("127.0.0.1", port).Close(); break; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            return process;
+        }
+
+        public static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
     }
 }
