@@ -614,7 +614,7 @@ namespace BRABENOR.Member.Print.ESC
             result[0] = 0x1D;
             result[1] = 0x76;
             // This fixed byte follows the command prefix and is not a caller parameter.
-            result[2] = 0x1E;
+            result[2] = 0x30;
             result[3] = m;
             result[4] = xL;
             result[5] = xH;

@@ -74,12 +74,13 @@ namespace BRABENOR.Sms
                         Logger.log.Error("取编号出错");
                         throw new Exception("服务器内部错误");
                     }
-                    // A message arriving with an empty RrID gets the new SmsID as its FlowNum.
+                    // A message arriving with an empty RrID gets the new SmsID as its RrID and FlowNum.
                     if (model.RrID == "")
                     {
                         state.FlowNum = num.ToString();
-                        arg = string.Concat(new object[] { "update Company_SendSms where RrID='", num, "'" });
-                        DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(arg, CommandInfo.EmptyParameters));
+                        arg = "update Sms_SendSms set RrID=@RrID where SmsID=@SmsID";
+                        parameters = new SqlParameter[] { new SqlParameter("@RrID", num.ToString()), new SqlParameter("@SmsID", num) };
+                        DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(arg, parameters));
                     }
                     DAL.DbConfig.DbHelperSQL.CommitTrain(tran);
                 }

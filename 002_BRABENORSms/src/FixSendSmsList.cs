@@ -77,8 +77,7 @@ namespace BRABENOR.Sms
         {
             List<FixSendSms> list = new List<FixSendSms>();
             int k;
-            // Iterates without taking the lock, so an Add or Remove from another thread during
-            // this loop can make the enumerator throw.
+            lock (_lockRoot)
             foreach (FixSendSms fixSendSms in _items)
             {
                 // This 24 is always replaced by one of the two delay settings below, so it has no
@@ -109,6 +108,7 @@ namespace BRABENOR.Sms
         public List<FixSendSms> GetNextSend()
         {
             List<FixSendSms> list = new List<FixSendSms>();
+            lock (_lockRoot)
             foreach (FixSendSms fixSendSms in _items)
             {
                 // A message is due once its NextSendDate is now or earlier; nothing here advances
@@ -155,11 +155,10 @@ namespace BRABENOR.Sms
             }
             Model.Sms_Param model;
             int idata;
-            // A key that is absent leaves the field at zero, not at the default; a zero interval
-            // never moves NextSendDate and a zero delay makes any past SendDate overdue.
+            // A key that is absent leaves the field at its default.
+            directSmsInterval = 10;
             if (dic.ContainsKey("0201"))
             {//间断审核时间
-                directSmsInterval = 10;
                 try
                 {
                     model = dic["0201"];
@@ -178,9 +177,9 @@ namespace BRABENOR.Sms
                 }
 
             }
+            directSmsErrorTime = 24;
             if (dic.ContainsKey("0202"))
             {//间断审核延迟发送时间
-                directSmsErrorTime = 24;
                 try
                 {
                     model = dic["0202"];
@@ -197,9 +196,9 @@ namespace BRABENOR.Sms
                 }
 
             }
+            fixSmsInterval = 10;
             if (dic.ContainsKey("0204"))
             {//固定定时审核时间
-                fixSmsInterval = 10;
                 try
                 {
                     model = dic["0204"];
@@ -216,9 +215,9 @@ namespace BRABENOR.Sms
                 }
 
             }
+            fixSmsErrorTime = 24;
             if (dic.ContainsKey("0205"))
             {//固定定时审核延迟发送时间
-                fixSmsErrorTime = 24;
                 try
                 {
                     model = dic["0205"];
@@ -245,6 +244,7 @@ namespace BRABENOR.Sms
         /// <returns></returns>
         public bool Contains(long smsId)
         {
+            lock (_lockRoot)
             foreach (FixSendSms fixSendSms in _items)
             {
                 if (fixSendSms.SmsId == smsId)
@@ -260,6 +260,7 @@ namespace BRABENOR.Sms
         /// <returns></returns>
         public int Index(long smsId)
         {
+            lock (_lockRoot)
             for (int i = 0; i < _items.Count; i++)
             {
                 if (_items[i].SmsId == smsId)

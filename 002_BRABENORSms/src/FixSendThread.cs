@@ -59,9 +59,14 @@ namespace BRABENOR.Sms
         /// </summary>
         public void Start()
         {
+            // A running thread is left as it is; one that was stopped is waited for.
+            if (thSend != null && thSend.IsAlive)
+            {
+                if (!isExit) return;
+                thSend.Join();
+            }
             isExit = false;
-            // A stopped thread cannot be restarted, so a new one is created. Calling Start while
-            // the thread is still running makes Thread.Start throw.
+            // A stopped thread cannot be restarted, so a new one is created.
             if (thSend == null || thSend.ThreadState == System.Threading.ThreadState.Stopped)
                 thSend = new Thread(new ThreadStart(Work));
             thSend.Start();
@@ -107,15 +112,13 @@ namespace BRABENOR.Sms
                             Global.FixedSendList.SetNextSendDate(item);
                         }
                     }
-                    // This pause is inside the try, so after a pass that throws, the next pass
-                    // starts without waiting.
-                    Thread.Sleep(1000);
-                    
                 }
                 catch (Exception ex)
                 {
                     Logger.log.Error("FixSendThread", ex);
                 }
+                // The pause follows every pass, also one that throws.
+                Thread.Sleep(1000);
             }
         }
 

@@ -16,10 +16,10 @@ namespace BRABENOR.Sms
         private bool isExit;
         private SollaRen m_SollaRen;
         /// <summary>
-        /// The field is counted in one-second ticks. This default of 600000 applies only when
-        /// parameter 0207 cannot be read; otherwise SetInterval replaces it.
+        /// The field is counted in one-second ticks. This default of 600 (10 minutes) applies only
+        /// when parameter 0207 cannot be read; otherwise SetInterval replaces it.
         /// </summary>
-        private int m_Interval = 600000;
+        private int m_Interval = 600;
         private long m_lTicks = 0L;
         private Thread thSend;
 
@@ -58,6 +58,15 @@ namespace BRABENOR.Sms
 
         public void Start()
         {
+            // A running thread is left as it is; one that was stopped is waited for.
+            if (this.thSend != null && this.thSend.IsAlive)
+            {
+                if (!this.isExit)
+                {
+                    return;
+                }
+                this.thSend.Join();
+            }
             this.isExit = false;
             // A thread that has stopped cannot be started again, so a fresh one is created.
             if (this.thSend == null || this.thSend.ThreadState == ThreadState.Stopped)

@@ -681,7 +681,7 @@ when -1 then '系统'
 else
 	isNull((select clientName from client where clientid=sms_sendSms.ClientID),'')
 end) as Client,
-(case BranchID
+(case OperatorID
 when -1 then '系统'
 else
 	isNull((select name from operator where operatorID=sms_sendSms.operatorID),'')

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Threading;
 using BRABENOR.Sms;
 using BRABENOR.Sms.DAL;
 using BRABENOR.Sms.DBUtility;
@@ -177,7 +178,7 @@ namespace BRABENOR.Tests
             DbConfig.DbHelperSQL.ExecuteSql("insert into outlet (outletid, name) values (@Id, @Name)", new SqlParameter("@Id", branchId), new SqlParameter("@Name", "总店" + tag));
             Model.Sms_SendSms model = Sms("会员您好" + tag, 9);
             model.IsFixedTime = 1;
-            model.BranchID = model.ClientID = -1;
+            model.BranchID = model.ClientID = model.OperatorID = -1;
             long system = InsertSendSms(model);
             model = Sms("会员您好" + tag, 7);
             model.BranchID = model.ClientID = model.OperatorID = branchId;
@@ -231,7 +232,7 @@ namespace BRABENOR.Tests
         public void SendSmsTypeAndParamRecords_RoundTrip()
         {
             BLL.Sms_SendSms sends = new BLL.Sms_SendSms();
-            long smsId = InsertSendSms(Sms("会员您好", 9));
+            long smsId = sends.Add(Sms("会员您好", 9));
             Model.Sms_SendSms sms = sends.GetModel(smsId);
             Assert.Equal(O("会员您好", 9, When), O(sms.SendContent, sms.Status, sms.SendDate));
             sms.Status = 7;
@@ -286,6 +287,7 @@ namespace BRABENOR.Tests
         [InlineData("0201", "0", 0, 10)]
         [InlineData("0201", "abc", 0, 10)]
         [InlineData("0201", "7", 0, 7)]
+        [InlineData("0201", null, 0, 10)]
         [InlineData("0204", "", 1, 10)]
         [InlineData("0204", "3", 1, 3)]
         public void SetNextSendDate_MovesByTheStoredInterval_Or10MinutesWhenItIsNotAbove0(string paraId, string value, int isFixed, int minutes)
@@ -302,6 +304,7 @@ namespace BRABENOR.Tests
         [InlineData("0202", "0", 0, 25, true)]
         [InlineData("0202", "0", 0, 23, false)]
         [InlineData("0202", "2", 0, 3, true)]
+        [InlineData("0202", null, 0, 23, false)]
         [InlineData("0205", "x", 1, 23, false)]
         [InlineData("0205", "2", 1, 3, true)]
         [InlineData("0205", "2", 1, 1, false)]
@@ -315,6 +318,31 @@ namespace BRABENOR.Tests
                 list.Add(sms);
                 Assert.Equal(overdue, list.GetOverTimeSend().Contains(sms));
             });
+        }
+
+        [Fact]
+        public void OverdueAndDueScans_Work_WhileAnotherThreadAddsAndRemoves()
+        {
+            FixSendSmsList list = new FixSendSmsList();
+            FixSendSms sms = new FixSendSms(new Model.Sms_SendSms { SmsID = 1, SendDate = When, FixedTime = When, NextSendTime = When });
+            for (int i = 0; i < 50; i++)
+                list.Add(sms);
+            bool done = false;
+            Thread writer = new Thread(() => { while (!done) { list.Add(sms); list.Remove(50); } });
+            writer.Start();
+            try
+            {
+                for (int i = 0; i < 20000; i++)
+                {
+                    Assert.InRange(list.GetOverTimeSend().Count, 50, 51);
+                    Assert.InRange(list.GetNextSend().Count, 50, 51);
+                }
+            }
+            finally
+            {
+                done = true;
+                writer.Join();
+            }
         }
 
         static Model.Sms_AlertSet NewAlertSet(long templateId)
@@ -333,12 +361,13 @@ namespace BRABENOR.Tests
             Model.Sms_Param model = bll.GetModel(paraId);
             string stored = model.Value;
             model.Value = value;
-            bll.Update(model);
+            // null stands for a parameter row that is missing.
+            if (value == null) bll.Delete(paraId); else bll.Update(model);
             try { action(); }
             finally
             {
                 model.Value = stored;
-                bll.Update(model);
+                if (value == null) bll.Add(model); else bll.Update(model);
             }
         }
 

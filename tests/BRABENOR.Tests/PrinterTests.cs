@@ -58,7 +58,7 @@ namespace BRABENOR.Tests
             // Bitmap and raster.
             Assert.Equal(B(0x1D, 0x2A, 1, 1, 0xAA, 0x55), esc.DownloadBitmap(1, 1, B(0xAA, 0x55)));
             Assert.Equal(B(0x1D, 0x2F, 0), esc.PrintBitmap(0));
-            Assert.Equal(B(0x1D, 0x76, 0x1E, 0, 1, 0, 2, 0, 0xFF, 0x0F), esc.PrintRasterBitmap(0, 1, 0, 2, 0, B(0xFF, 0x0F)));
+            Assert.Equal(B(0x1D, 0x76, 0x30, 0, 1, 0, 2, 0, 0xFF, 0x0F), esc.PrintRasterBitmap(0, 1, 0, 2, 0, B(0xFF, 0x0F)));
             // Status.
             Assert.Equal(B(0x10, 0x04, 1), esc.RealTransformStatus(1));
             Assert.Equal(B(0x1D, 0x72, 1), esc.TransformStatus(1));

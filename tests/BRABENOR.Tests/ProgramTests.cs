@@ -89,6 +89,43 @@ namespace BRABENOR.Tests
             Assert.Contains("短信服务已启动", File.ReadAllText(Path.Combine(dir, "ServerLog.log")));
         }
 
+        [Fact]
+        public void Threads_IgnoreASecondStart_StartAgainAfterStop_AndPauseAfterAFailedPass()
+        {
+            // An overdue entry whose row is gone makes each pass of FixSendThread fail.
+            FixSendSms gone = new FixSendSms(new Model.Sms_SendSms { SmsID = -1, SendDate = DateTime.Now.AddDays(-2), NextSendTime = DateTime.Now.AddDays(1) });
+            Global.FixedSendList.Add(gone);
+            FixSendThread fixSendThread = new FixSendThread(sollaRen);
+            SmsStateThread smsStateThread = new SmsStateThread(sollaRen);
+            int errors = LogCount("- FixSendThread");
+            try
+            {
+                fixSendThread.Start();
+                fixSendThread.Start();
+                fixSendThread.Stop();
+                fixSendThread.Start();
+                smsStateThread.Start();
+                smsStateThread.Start();
+                smsStateThread.Stop();
+                smsStateThread.Start();
+                Thread.Sleep(2500);
+            }
+            finally
+            {
+                fixSendThread.Stop();
+                smsStateThread.Stop();
+                Thread.Sleep(1500);
+                Global.FixedSendList.Remove(Global.FixedSendList.Index(-1));
+            }
+            Assert.InRange(LogCount("- FixSendThread") - errors, 2, 8);
+        }
+
+        static int LogCount(string text)
+        {
+            using (StreamReader log = new StreamReader(new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerLog.log"), FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite)))
+                return log.ReadToEnd().Split(new[] { text }, StringSplitOptions.None).Length - 1;
+        }
+
         static Model.Sms_SendSms NewModel(int isFixedTime, DateTime due)
         {
             return new Model.Sms_SendSms { Receivers = "13800138000", SendContent = "会员您好", IsFixedTime = isFixedTime, FixedTime = due, SendDate = DateTime.Now, NextSendTime = due };

@@ -177,13 +177,25 @@ namespace BRABENOR.Tests
         }
 
         [Fact]
-        public void SendEx_ReturnsMinus1AndRollsBack_WhenSavingFails()
+        public void SendEx_ReturnsMinus1AndSavesNothing_WhenSavingFails()
         {
-            // An empty RrID runs the given "update Company_SendSms where RrID=..." inside the transaction, which fails.
+            // A FixedTime left at its default is out of SQL Server's datetime range, so the insert fails.
+            Model.Sms_SendSms model = NewModel("13800138000", "会员您好");
+            model.FixedTime = default(DateTime);
+            long last = LastSmsId();
+            Assert.Equal(-1, sollaRen.SendEx(model).ReturnCode);
+            Assert.Empty(bll.GetModelList("SmsID > " + last));
+        }
+
+        [Fact]
+        public void SendEx_GivesAMessageWithAnEmptyRrIDItsSmsID()
+        {
             Model.Sms_SendSms model = NewModel("13800138000", "会员您好");
             model.RrID = "";
-            Assert.Equal(-1, sollaRen.SendEx(model).ReturnCode);
-            Assert.Null(bll.GetModel(model.SmsID));
+            Assert.Equal(0, sollaRen.SendEx(model).ReturnCode);
+            Model.Sms_SendSms row = bll.GetModel(model.SmsID);
+            Assert.Equal(7, row.Status);
+            Assert.Equal(model.SmsID.ToString(), row.RrID);
         }
 
         static Model.Sms_SendSms NewModel(string receivers, string content)

@@ -37,9 +37,9 @@ namespace BRABENOR.Sms.DAL
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into Sms_SendSms(");
-			strSql.Append("ComeFrom,Receivers,ReceiverCount,SendDate,SendCompanyID,SendContent,CountPerSim,SendedCount,PayCount,RealCount,Status,IsOver,RrID,SuccessCount,PayCount1,FailCount,BlackWords,ErrorMobiles,BlackMobiles,ErrMsg,Remark,ts,BranchID,ClientID,OperatorID,Type,IsFixedTime,FixedTime,NextSendTime,SendTimes,ReturnCode,FlowNum)");
+			strSql.Append("ComeFrom,Receivers,ReceiverCount,SendDate,SendCompanyID,SendContent,CountPerSim,SendedCount,PayCount,RealCount,Status,IsOver,RrID,SuccessCount,PayCount1,FailCount,BlackWords,ErrorMobiles,BlackMobiles,ErrMsg,Remark,BranchID,ClientID,OperatorID,Type,IsFixedTime,FixedTime,NextSendTime,SendTimes,ReturnCode,FlowNum)");
 			strSql.Append(" values (");
-			strSql.Append("@ComeFrom,@Receivers,@ReceiverCount,@SendDate,@SendCompanyID,@SendContent,@CountPerSim,@SendedCount,@PayCount,@RealCount,@Status,@IsOver,@RrID,@SuccessCount,@PayCount1,@FailCount,@BlackWords,@ErrorMobiles,@BlackMobiles,@ErrMsg,@Remark,@ts,@BranchID,@ClientID,@OperatorID,@Type,@IsFixedTime,@FixedTime,@NextSendTime,@SendTimes,@ReturnCode,@FlowNum)");
+			strSql.Append("@ComeFrom,@Receivers,@ReceiverCount,@SendDate,@SendCompanyID,@SendContent,@CountPerSim,@SendedCount,@PayCount,@RealCount,@Status,@IsOver,@RrID,@SuccessCount,@PayCount1,@FailCount,@BlackWords,@ErrorMobiles,@BlackMobiles,@ErrMsg,@Remark,@BranchID,@ClientID,@OperatorID,@Type,@IsFixedTime,@FixedTime,@NextSendTime,@SendTimes,@ReturnCode,@FlowNum)");
 			strSql.Append(";select @@IDENTITY");
 			SqlParameter[] parameters = {
 					new SqlParameter("@ComeFrom", SqlDbType.Int,4),
@@ -63,7 +63,6 @@ namespace BRABENOR.Sms.DAL
 					new SqlParameter("@BlackMobiles", SqlDbType.Text),
 					new SqlParameter("@ErrMsg", SqlDbType.Text),
 					new SqlParameter("@Remark", SqlDbType.VarChar,255),
-					new SqlParameter("@ts", SqlDbType.Timestamp,8),
 					new SqlParameter("@BranchID", SqlDbType.BigInt,8),
 					new SqlParameter("@ClientID", SqlDbType.BigInt,8),
 					new SqlParameter("@OperatorID", SqlDbType.BigInt,8),
@@ -95,17 +94,16 @@ namespace BRABENOR.Sms.DAL
 			parameters[18].Value = model.BlackMobiles;
 			parameters[19].Value = model.ErrMsg;
 			parameters[20].Value = model.Remark;
-			parameters[21].Value = model.ts;
-			parameters[22].Value = model.BranchID;
-			parameters[23].Value = model.ClientID;
-			parameters[24].Value = model.OperatorID;
-			parameters[25].Value = model.Type;
-			parameters[26].Value = model.IsFixedTime;
-			parameters[27].Value = model.FixedTime;
-			parameters[28].Value = model.NextSendTime;
-			parameters[29].Value = model.SendTimes;
-			parameters[30].Value = model.ReturnCode;
-			parameters[31].Value = model.FlowNum;
+			parameters[21].Value = model.BranchID;
+			parameters[22].Value = model.ClientID;
+			parameters[23].Value = model.OperatorID;
+			parameters[24].Value = model.Type;
+			parameters[25].Value = model.IsFixedTime;
+			parameters[26].Value = model.FixedTime;
+			parameters[27].Value = model.NextSendTime;
+			parameters[28].Value = model.SendTimes;
+			parameters[29].Value = model.ReturnCode;
+			parameters[30].Value = model.FlowNum;
 
             object obj = DbConfig.DbHelperSQL.GetSingle(strSql.ToString(), parameters);
             if (obj == null)

@@ -629,6 +629,7 @@ namespace BRABENOR.Sms.DBUtility
             }
             catch (SqlException ex)
             {
+                mconnection.Close();
                 throw ex;
             }
         }
