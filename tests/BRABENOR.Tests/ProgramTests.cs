@@ -122,8 +122,7 @@ namespace BRABENOR.Tests
 
         static int LogCount(string text)
         {
-            using (StreamReader log = new StreamReader(new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerLog.log"), FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite)))
-                return log.ReadToEnd().Split(new[] { text }, StringSplitOptions.None).Length - 1;
+            return StandIns.ServerLog().Split(new[] { text }, StringSplitOptions.None).Length - 1;
         }
 
         static Model.Sms_SendSms NewModel(int isFixedTime, DateTime due)

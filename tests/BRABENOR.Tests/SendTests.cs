@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using BRABENOR.Sms;
 using BRABENOR.Sms.BRABENORSms;
@@ -107,8 +106,7 @@ namespace BRABENOR.Tests
             long last = LastSmsId();
             sollaRen.SendTemplateSms("13800138000", "Sms_Member_Birthday", data, "", 1, 2, 3);
             Assert.Empty(bll.GetModelList("SmsID > " + last));
-            using (StreamReader log = new StreamReader(new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerLog.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                Assert.Contains("缺少参数:BranchName", log.ReadToEnd());
+            Assert.Contains("缺少参数:BranchName", StandIns.ServerLog());
         }
 
         [Theory]

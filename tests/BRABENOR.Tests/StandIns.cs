@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -59,6 +60,13 @@ namespace BRABENOR.Tests
                 catch (SocketException) { Thread.Sleep(100); }
             }
             return process;
+        }
+
+        /// <summary>The test process's own log, read while the program's logger still writes it.</summary>
+        public static string ServerLog()
+        {
+            using (StreamReader log = new StreamReader(new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerLog.log"), FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite)))
+                return log.ReadToEnd();
         }
 
         public static int FreePort()
