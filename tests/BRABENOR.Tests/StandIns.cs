@@ -52,13 +52,11 @@ namespace BRABENOR.Tests
         public static Process StartGateway(int port, string options)
         {
             Process process = Process.Start(new ProcessStartInfo("dotnet", "\"" + Environment.GetEnvironmentVariable("BRABENOR_SMS_DLL") + "\" --port " + port + " --account brabenor:123456:1000 " + options) { UseShellExecute = false, RedirectStandardOutput = true });
-            process.OutputDataReceived += delegate { };
+            // Up once it says it listens; a connection made while HttpListener.Start runs can crash it.
+            ManualResetEvent listening = new ManualResetEvent(false);
+            process.OutputDataReceived += delegate { listening.Set(); };
             process.BeginOutputReadLine();
-            for (int i = 0; i < 300; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); break; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            listening.WaitOne(30000);
             return process;
         }
 
