@@ -14,7 +14,8 @@ using Xunit;
 
 namespace BRABENOR.Tests
 {
-    /// <summary>Jobs 11-14, 16-18, 20 and 21 on the SQL Server stand-in, then the rules they rest on.</summary>
+    /// <summary>The account, parameters, templates, SMS types, alert sets, SMS center query, record stores and
+    /// connection settings on the SQL Server stand-in, then the rules they rest on.</summary>
     public class DataTests
     {
         static readonly DateTime When = new DateTime(2026, 5, 1, 9, 30, 0);

@@ -6,11 +6,11 @@ using DbType = BRABENOR.Sms.DBUtility.DbType;
 namespace BRABENOR.Tests
 {
     /// <summary>
-    /// Job 23: DBUtility.DbType, mapping SQL Server type names, SqlDbType values and CLR types.
+    /// DBUtility.DbType, mapping SQL Server type names, SqlDbType values and CLR types.
     /// </summary>
     public class DbTypeTests
     {
-        // Job 23: a column's type name gives its SqlDbType and its C# type.
+        // A column's type name gives its SqlDbType and its C# type.
         [Fact]
         public void ColumnTypeName_MapsToSqlDbTypeAndCsharpType()
         {

@@ -18,7 +18,7 @@ namespace BRABENOR.Tests
             return result;
         }
 
-        // Job 1: a caller prints through IPrinterESC and gets text with its formatting.
+        // A caller prints through IPrinterESC and gets text with its formatting.
         [Fact]
         public void Printer_PrintsTextWithBoldAlignmentAndLineFeeds()
         {
@@ -32,7 +32,7 @@ namespace BRABENOR.Tests
             Assert.Equal(B(0x0A), printer.NewLine());
         }
 
-        // Job 2: GP7635ESC returns one command per call, across its groups.
+        // GP7635ESC returns one command per call, across its groups.
         [Fact]
         public void Esc_ReturnsOneCommandPerCall()
         {

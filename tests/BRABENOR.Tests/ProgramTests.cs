@@ -12,7 +12,7 @@ using Xunit;
 namespace BRABENOR.Tests
 {
     /// <summary>
-    /// Jobs 3, 5, 6, 7 and 24: the program started as its users start it (mono BRABENOR.Sms.exe with
+    /// The program started as its users start it (mono BRABENOR.Sms.exe with
     /// its config beside it), on the stand-ins' database and on a gateway of each test's own.
     /// </summary>
     public class ProgramTests : IDisposable

@@ -5,12 +5,12 @@ using Xunit;
 namespace BRABENOR.Tests
 {
     /// <summary>
-    /// Job 19: the recipient lists (LinkManManager, SendMemberManage, SendMember) and the mobile and
+    /// The recipient lists (LinkManManager, SendMemberManage, SendMember) and the mobile and
     /// timestamp helpers they and the data layer use.
     /// </summary>
     public class RecipientTests
     {
-        // Job 19: a receiver field becomes a de-duplicated number list, popped in batches, with
+        // A receiver field becomes a de-duplicated number list, popped in batches, with
         // malformed numbers reported.
         [Fact]
         public void LinkMans_SplitDeduplicatePopAndCheck()
@@ -35,7 +35,7 @@ namespace BRABENOR.Tests
             Assert.Equal(1, linkMans.Count);
         }
 
-        // Job 19: members are kept once per id; their mobiles once per number.
+        // Members are kept once per id; their mobiles once per number.
         [Fact]
         public void SendMembers_DeduplicateByIdAndJoinMobilesAndNames()
         {

@@ -12,7 +12,8 @@ using Xunit;
 namespace BRABENOR.Tests
 {
     /// <summary>
-    /// Jobs 4, 8, 9, 10 and 15 through SollaRen on both stand-ins, then the branches they rest on.
+    /// Sending now, balance, password, black words and template SMS through SollaRen
+    /// on both stand-ins, then the branches they rest on.
     /// </summary>
     public class SendTests
     {
