@@ -50,7 +50,6 @@ namespace BRABENOR.Member.Print.ESC
 
         public byte[] PrintNewLine(string Text)
         {
-            Common.Bytes bytes = new Common.Bytes();
            // Neither bold nor alignment is left over from an earlier call, because both are passed
            // explicitly as 0.
            return PrintNewLine(Text, 0,0);

@@ -121,15 +121,15 @@ namespace BRABENOR.Sms
         /// </summary>
         private int ComputePerCount(string msgContent)
         {
-            if (msgContent.Length < 0x42)
+            if (msgContent.Length < 66)
             {
                 return 1;
             }
-            if (((msgContent.Length % 0x3e) == 0) && ((msgContent.Length / 0x3e) >= 1))
+            if (((msgContent.Length % 62) == 0) && ((msgContent.Length / 62) >= 1))
             {
-                return (msgContent.Length / 0x3e);
+                return (msgContent.Length / 62);
             }
-            return ((msgContent.Length / 0x3e) + 1);
+            return ((msgContent.Length / 62) + 1);
         }
 
         /// <summary>
@@ -281,9 +281,7 @@ namespace BRABENOR.Sms
         /// </summary>
         public SendSmsState UpdateSendStateFromServer(SollaRenApi api, long smsID)
         {
-            SendSmsState state = new SendSmsState();
-            // The initial new SendSmsState is replaced by the gateway's result.
-            state = api.GetSendState(smsID.ToString());
+            SendSmsState state = api.GetSendState(smsID.ToString());
             BLL.Sms_SendSms ssms = new BLL.Sms_SendSms();
             Model.Sms_SendSms model = ssms.GetModel(smsID);
             // ReturnCode 0 means the gateway reports the message as accepted; it is stored with

@@ -45,7 +45,7 @@ namespace BRABENOR.Sms
                 {
                     num = 10;
                 }
-                if (num > 0x3840)
+                if (num > 14400)
                 {
                     num = 10;
                 }
@@ -111,7 +111,7 @@ namespace BRABENOR.Sms
                 {
                     this.m_lTicks = 0L;
                 }
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
             }
         }
 

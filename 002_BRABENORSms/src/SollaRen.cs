@@ -130,8 +130,7 @@ namespace BRABENOR.Sms
         {
             try
             {
-                BalanceState balanceState = new BalanceState();
-                balanceState = api.GetBalance();
+                BalanceState balanceState = api.GetBalance();
                 if (balanceState.ReturnCode == 0)
                     return balanceState.Balance;
                 else
@@ -197,7 +196,7 @@ namespace BRABENOR.Sms
 
             try
             {
-                resultState = (api.SetPassword(LoginName, newpwd));
+                resultState = api.SetPassword(LoginName, newpwd);
             }
             catch (Exception ex)
             {
@@ -310,7 +309,7 @@ namespace BRABENOR.Sms
         public bool ReloadCompany()
         {
             BLL.Sms_Company bll = new BLL.Sms_Company();
-            BRABENOR.Sms.Model.Sms_Company model = bll.GetModel((long)1);
+            BRABENOR.Sms.Model.Sms_Company model = bll.GetModel(1);
 
             if (model.Status == 1)
             {
@@ -331,7 +330,7 @@ namespace BRABENOR.Sms
         public BRABENOR.Sms.Model.Sms_Company GetSmsCompany()
         {
             BLL.Sms_Company bll = new BLL.Sms_Company();
-            BRABENOR.Sms.Model.Sms_Company model = bll.GetModel((long)1);
+            BRABENOR.Sms.Model.Sms_Company model = bll.GetModel(1);
             return model;
         }
 
