@@ -29,10 +29,10 @@ namespace BRABENOR.Sms
             SqlConnection conn;
             long num = 0L;
             BLL.Sms_SendSms ssms = new BLL.Sms_SendSms();
-            // -999 marks "no error set yet"; the outer catch uses it to tell unexpected exceptions
+            // None marks "no error set yet"; the outer catch uses it to tell unexpected exceptions
             // from the ones raised after setting -1.
             SendSmsState state = new SendSmsState {
-                ReturnCode = -999
+                ReturnCode = (int)SmsReturnCodes.None
             };
             try
             {
@@ -47,11 +47,11 @@ namespace BRABENOR.Sms
                     {
                         model.NextSendTime = model.FixedTime;
                     }
-                    model.Status = 1;
+                    model.Status = (int)DbSmsStatus.Commited;
                     ssms.Add(model, out arg, out parameters);
                     DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(arg, parameters));
                     arg = strSql;
-                    parameters = new SqlParameter[0];
+                    parameters = CommandInfo.EmptyParameters;
                     DataSet set = DAL.DbConfig.DbHelperSQL.ExecuteSqlTranRet(conn, tran, new CommandInfo(arg, parameters));
                     if (set.Tables[0].Rows.Count > 0)
                     {
@@ -59,7 +59,7 @@ namespace BRABENOR.Sms
                         // rolled back by the inner catch.
                         if (set.Tables[0].Rows[0]["ID"].ToString() == "")
                         {
-                            state.ReturnCode = -1;
+                            state.ReturnCode = (int)SmsReturnCodes.OtherError;
                             state.ErrMsg = "服务器内部错误";
                             Logger.log.Error("取编号出错");
                             throw new Exception("服务器内部错误");
@@ -69,7 +69,7 @@ namespace BRABENOR.Sms
                     }
                     else
                     {
-                        state.ReturnCode = -1;
+                        state.ReturnCode = (int)SmsReturnCodes.OtherError;
                         state.ErrMsg = "服务器内部错误";
                         Logger.log.Error("取编号出错");
                         throw new Exception("服务器内部错误");
@@ -98,12 +98,12 @@ namespace BRABENOR.Sms
             }
             catch (Exception exception2)
             {
-                // ReturnCode is still -999 only when no branch above set it, so only those errors
+                // ReturnCode is still None only when no branch above set it, so only those errors
                 // are logged here with the exception.
-                if (state.ReturnCode == -999)
+                if (state.ReturnCode == (int)SmsReturnCodes.None)
                 {
                     Logger.log.Error("保存发送记录时错误", exception2);
-                    state.ReturnCode = -1;
+                    state.ReturnCode = (int)SmsReturnCodes.OtherError;
                     state.ErrMsg = "服务器未知错误";
                     return state;
                 }
@@ -141,19 +141,19 @@ namespace BRABENOR.Sms
         {
             BLL.Sms_SendSms ssms = new BLL.Sms_SendSms();
             SendSmsState state = null;
-            if ((reSend && (sendSms.Status != 1)) && ((sendSms.Status != 2) && ((sendSms.Status != 9) && (sendSms.Status != 10))))
+            if ((reSend && (sendSms.Status != (int)DbSmsStatus.Commited)) && ((sendSms.Status != (int)DbSmsStatus.Sendding) && ((sendSms.Status != (int)DbSmsStatus.WaitSending) && (sendSms.Status != (int)DbSmsStatus.WaitReSending))))
             {
-                return new SendSmsState { ErrMsg = "不需要重复发送", ReturnCode = 210 };
+                return new SendSmsState { ErrMsg = "不需要重复发送", ReturnCode = (int)SmsReturnCodes.HasSended };
             }
             // Status 2 is written before the gateway call, so a crash during the call leaves the
             // row resendable.
-            sendSms.Status = 2;
+            sendSms.Status = (int)DbSmsStatus.Sendding;
             ssms.Update(sendSms);
             // A first send of a scheduled message only queues it with status 9; the queue later
             // calls ReSend, which bypasses this branch.
             if (!reSend && (sendSms.IsFixedTime == 1))
             {
-                sendSms.Status = 9;
+                sendSms.Status = (int)DbSmsStatus.WaitSending;
                 ssms.Update(sendSms);
                 Global.FixedSendList.Add(new FixSendSms(sendSms));
                 return new SendSmsState { ErrMsg = "已提交", ReturnCode = 1 };
@@ -163,11 +163,11 @@ namespace BRABENOR.Sms
                 // SmsID is passed to the gateway as the message's key; UpdateSendStateFromServer
                 // queries the gateway with the same value.
                 state = api.SendEx(sendSms.Receivers, sendSms.SendContent, sendSms.SmsID.ToString());
-                if (state.ReturnCode == 0)
+                if (state.ReturnCode == (int)SmsReturnCodes.Success)
                 {
                     try
                     {
-                        sendSms.Status = 7;
+                        sendSms.Status = (int)DbSmsStatus.FinalSuccess;
                         sendSms.ReturnCode = state.ReturnCode;
                         sendSms.FlowNum = state.FlowNum;
                         sendSms.SuccessCount = state.SuccessCount;
@@ -206,7 +206,7 @@ namespace BRABENOR.Sms
                         case SmsReturnCodes.TooLongContent:
                         case SmsReturnCodes.ServerInnerError:
                         case SmsReturnCodes.NotExistSms:
-                            sendSms.Status = 8;
+                            sendSms.Status = (int)DbSmsStatus.FinalError;
                             sendSms.ErrMsg = state.ErrMsg;
                             ssms.Update(sendSms);
                             break;
@@ -214,24 +214,24 @@ namespace BRABENOR.Sms
                         // The gateway needs a later status query; status 4 puts the row in the set
                         // SmsStateThread polls.
                         case SmsReturnCodes.SendedNeedStatus:
-                            sendSms.Status = 4;
+                            sendSms.Status = (int)DbSmsStatus.Commited2Success;
                             sendSms.ErrMsg = "";
                             ssms.Update(sendSms);
                             break;
 
                         case SmsReturnCodes.ClientReceiveError:
                         case SmsReturnCodes.ClientTimeOut:
-                            sendSms.Status = 3;
+                            sendSms.Status = (int)DbSmsStatus.Commited1UnKnown;
                             sendSms.ErrMsg = state.ErrMsg;
                             ssms.Update(sendSms);
                             // Receive errors and timeouts are reported to the caller as success;
                             // status 3 leaves the final outcome to the status poller.
-                            state.ReturnCode = 0;
+                            state.ReturnCode = (int)SmsReturnCodes.Success;
                             break;
 
                         case SmsReturnCodes.ClientWebException:
                         {
-                            sendSms.Status = 10;
+                            sendSms.Status = (int)DbSmsStatus.WaitReSending;
                             sendSms.ReturnCode = state.ReturnCode;
                             sendSms.ErrMsg = "网络错误";
                             FixSendSms fixSendSms = new FixSendSms(sendSms);
@@ -249,14 +249,14 @@ namespace BRABENOR.Sms
                             break;
                         }
                         case SmsReturnCodes.HasSended:
-                            sendSms.Status = 3;
+                            sendSms.Status = (int)DbSmsStatus.Commited1UnKnown;
                             sendSms.ReturnCode = state.ReturnCode;
                             sendSms.ErrMsg = "";
                             ssms.Update(sendSms);
                             break;
 
                         default:
-                            sendSms.Status = 8;
+                            sendSms.Status = (int)DbSmsStatus.FinalError;
                             sendSms.ErrMsg = state.ErrMsg;
                             sendSms.ReturnCode = state.ReturnCode;
                             ssms.Update(sendSms);
@@ -269,7 +269,7 @@ namespace BRABENOR.Sms
                 Logger.log.Error("发送明细编号" + sendSms.SmsID, exception);
                 // This status is not written to the database; the row keeps whatever was last
                 // saved, and state may be null if SendEx itself threw.
-                sendSms.Status = 3;
+                sendSms.Status = (int)DbSmsStatus.Commited1UnKnown;
                 sendSms.ErrMsg = exception.Message;
             }
             return state;
@@ -286,11 +286,11 @@ namespace BRABENOR.Sms
             Model.Sms_SendSms model = ssms.GetModel(smsID);
             // ReturnCode 0 means the gateway reports the message as accepted; it is stored with
             // status 7 and drops out of the polled set.
-            if (state.ReturnCode == 0)
+            if (state.ReturnCode == (int)SmsReturnCodes.Success)
             {
                 try
                 {
-                    model.Status = 7;
+                    model.Status = (int)DbSmsStatus.FinalSuccess;
                     model.ReturnCode = state.ReturnCode;
                     model.FlowNum = state.FlowNum;
                     model.SuccessCount = state.SuccessCount;
@@ -326,7 +326,7 @@ namespace BRABENOR.Sms
                     case SmsReturnCodes.TooLongContent:
                     case SmsReturnCodes.ServerInnerError:
                     case SmsReturnCodes.NotExistSms:
-                        model.Status = 8;
+                        model.Status = (int)DbSmsStatus.FinalError;
                         model.ErrMsg = state.ErrMsg;
                         ssms.Update(model);
                         break;
@@ -338,7 +338,7 @@ namespace BRABENOR.Sms
                         break;
 
                     default:
-                        model.Status = 8;
+                        model.Status = (int)DbSmsStatus.FinalError;
                         model.ErrMsg = state.ErrMsg;
                         model.ReturnCode = state.ReturnCode;
                         ssms.Update(model);

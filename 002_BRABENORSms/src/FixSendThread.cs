@@ -90,7 +90,7 @@ namespace BRABENOR.Sms
                         // loading or updating throws, the entry stays and is tried again on the
                         // next pass.
                         Model.Sms_SendSms modal = bllDb.GetModel(item.SmsId);
-                        modal.Status = 8;
+                        modal.Status = (int)DbSmsStatus.FinalError;
                         modal.ErrMsg = "超时";
                         bllDb.Update(modal);
                         Global.FixedSendList.Remove(Global.FixedSendList.Index(modal.SmsID));
@@ -100,9 +100,9 @@ namespace BRABENOR.Sms
                     foreach (FixSendSms item in nSLst)
                     {
                         SendSmsState result = bllBSendSms.ReSend(m_SollaRen.api, item.SmsId);
-                        // Only return code 106 keeps the entry queued with a new send date. Every
+                        // Only ClientWebException (106) keeps the entry queued with a new send date. Every
                         // other code drops it from the list after a single resend.
-                        if (result.ReturnCode != 106)
+                        if (result.ReturnCode != (int)SmsReturnCodes.ClientWebException)
                         {
                             Global.FixedSendList.Remove(Global.FixedSendList.Index(item.SmsId));
                         }

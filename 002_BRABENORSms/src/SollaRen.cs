@@ -114,7 +114,7 @@ namespace BRABENOR.Sms
             }
             catch (Exception ex)
             {
-                sendResult.ReturnCode = -1;
+                sendResult.ReturnCode = (int)SmsReturnCodes.OtherError;
                 sendResult.ErrMsg = ex.Message;
             } 
             #endregion
@@ -131,7 +131,7 @@ namespace BRABENOR.Sms
             try
             {
                 BalanceState balanceState = api.GetBalance();
-                if (balanceState.ReturnCode == 0)
+                if (balanceState.ReturnCode == (int)SmsReturnCodes.Success)
                     return balanceState.Balance;
                 else
                     throw new Exception(balanceState.ErrMsg);
@@ -155,7 +155,7 @@ namespace BRABENOR.Sms
         {
             SetPasswordState sps = SetPassword(oldpwd, newpwd);
 
-            if (sps.ReturnCode == 0)
+            if (sps.ReturnCode == (int)SmsReturnCodes.Success)
                 return true;
             else
             {
@@ -175,21 +175,21 @@ namespace BRABENOR.Sms
 
             if (string.IsNullOrEmpty(LoginName))
             {
-                resultState.ReturnCode = 1;
+                resultState.ReturnCode = (int)SmsReturnCodes.Error;
                 resultState.ErrMsg = "账号不能为空";
                 return resultState;
             }
 
             if (oldpwd != Pwd)
             {
-                resultState.ReturnCode = 1;
+                resultState.ReturnCode = (int)SmsReturnCodes.Error;
                 resultState.ErrMsg = "密码错误，不能修改";
                 return resultState;
             }
 
             if (string.IsNullOrEmpty(newpwd))
             {
-                resultState.ReturnCode = 1;
+                resultState.ReturnCode = (int)SmsReturnCodes.Error;
                 resultState.ErrMsg = "新密码不能为空";
                 return resultState;
             }
@@ -200,7 +200,7 @@ namespace BRABENOR.Sms
             }
             catch (Exception ex)
             {
-                resultState.ReturnCode = -1;
+                resultState.ReturnCode = (int)SmsReturnCodes.OtherError;
                 resultState.ErrMsg = ex.Message;
             }
             return resultState;
@@ -238,7 +238,7 @@ namespace BRABENOR.Sms
             }
             catch (Exception ex)
             {
-                result.ReturnCode = -1;
+                result.ReturnCode = (int)SmsReturnCodes.OtherError;
                 result.ErrMsg = ex.Message;
             } 
             #endregion
@@ -279,7 +279,7 @@ namespace BRABENOR.Sms
             }
             catch (Exception ex)
             {
-                result.ReturnCode = -1;
+                result.ReturnCode = (int)SmsReturnCodes.OtherError;
                 result.ErrMsg = ex.Message;
             }
             #endregion

@@ -110,7 +110,7 @@ namespace BRABENOR.Sms.BRABENORSms
         public SetPasswordState SetPassword(string loginName, string newPwd)
         {
             SetPasswordState result = SetPassword(loginName, Pwd, newPwd);
-            if (result.ReturnCode == 0)
+            if (result.ReturnCode == (int)SmsReturnCodes.Success)
             {
                 Pwd = newPwd;
             }
