@@ -22,13 +22,13 @@ namespace Example
             GP7635ESC esc = new GP7635ESC();
             Common.Bytes receipt = new Common.Bytes();
 
-            receipt.Appen(esc.InitPrinter());
-            receipt.Appen(printer.BoldCenterPrint("会员消费单"));
-            receipt.Appen(printer.NewLine());
-            receipt.Appen(printer.PrintNewLine("会员: 张三"));
-            receipt.Appen(printer.PrintNewLine("金额: 12.50"));
-            receipt.Appen(esc.PrintAndNChars(3));
-            receipt.Appen(esc.CutPaper(0));
+            receipt.Append(esc.InitPrinter());
+            receipt.Append(printer.BoldCenterPrint("会员消费单"));
+            receipt.Append(printer.NewLine());
+            receipt.Append(printer.PrintNewLine("会员: 张三"));
+            receipt.Append(printer.PrintNewLine("金额: 12.50"));
+            receipt.Append(esc.PrintAndNChars(3));
+            receipt.Append(esc.CutPaper(0));
 
             byte[] bytes = receipt.ToArray();
             File.WriteAllBytes(args[0], bytes);

@@ -24,7 +24,7 @@ namespace BRABENOR.Member.Print.ESC
             /// <summary>
             /// Appends the bytes as given.
             /// </summary>
-            public void Appen(byte[] data)
+            public void Append(byte[] data)
             {
                 list.AddRange(data);
             }

@@ -22,9 +22,9 @@ namespace BRABENOR.Member.Print.ESC
             Common.Bytes bytes = new Common.Bytes();
             // Bold and alignment are sent before the text because the printer applies them to the
             // characters that follow. Values above 255 are truncated by the byte cast.
-            bytes.Appen(ESC.SetBold((byte)Bold));
-            bytes.Appen(ESC.Align((byte)Align));
-            bytes.Appen(Common.Encoding.GetBytes(Text));
+            bytes.Append(ESC.SetBold((byte)Bold));
+            bytes.Append(ESC.Align((byte)Align));
+            bytes.Append(Common.Encoding.GetBytes(Text));
 
             return bytes.ToArray();
         }
@@ -37,12 +37,12 @@ namespace BRABENOR.Member.Print.ESC
         public byte[] PrintNewLine(string Text, int Bold, int Align)
         {
             Common.Bytes bytes = new Common.Bytes();
-            bytes.Appen(ESC.SetBold((byte)Bold));
-            bytes.Appen(ESC.Align((byte)Align));
-            bytes.Appen(Common.Encoding.GetBytes(Text));
+            bytes.Append(ESC.SetBold((byte)Bold));
+            bytes.Append(ESC.Align((byte)Align));
+            bytes.Append(Common.Encoding.GetBytes(Text));
             // The line feed prints the buffered line. Without it the text stays pending until a
             // later feed.
-            bytes.Appen(ESC.LF());
+            bytes.Append(ESC.LF());
 
             return bytes.ToArray();
         }

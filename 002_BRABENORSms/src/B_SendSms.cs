@@ -23,11 +23,11 @@ namespace BRABENOR.Sms
             // Reads the identity on the same connection and transaction as the insert, so it
             // returns the new row's ID; on a separate connection it would not.
             string strSql = "SELECT @@IDENTITY AS ID";
-            string arg = "";
+            string cmdText = "";
             SqlParameter[] parameters;
             SqlTransaction tran;
             SqlConnection conn;
-            long num = 0L;
+            long smsID = 0L;
             BLL.Sms_SendSms ssms = new BLL.Sms_SendSms();
             // None marks "no error set yet"; the outer catch uses it to tell unexpected exceptions
             // from the ones raised after setting -1.
@@ -48,11 +48,11 @@ namespace BRABENOR.Sms
                         model.NextSendTime = model.FixedTime;
                     }
                     model.Status = (int)DbSmsStatus.Commited;
-                    ssms.Add(model, out arg, out parameters);
-                    DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(arg, parameters));
-                    arg = strSql;
+                    ssms.Add(model, out cmdText, out parameters);
+                    DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(cmdText, parameters));
+                    cmdText = strSql;
                     parameters = CommandInfo.EmptyParameters;
-                    DataSet set = DAL.DbConfig.DbHelperSQL.ExecuteSqlTranRet(conn, tran, new CommandInfo(arg, parameters));
+                    DataSet set = DAL.DbConfig.DbHelperSQL.ExecuteSqlTranRet(conn, tran, new CommandInfo(cmdText, parameters));
                     if (set.Tables[0].Rows.Count > 0)
                     {
                         // An empty ID means the insert produced no identity; the transaction is
@@ -64,8 +64,8 @@ namespace BRABENOR.Sms
                             Logger.log.Error("取编号出错");
                             throw new Exception("服务器内部错误");
                         }
-                        num = long.Parse(set.Tables[0].Rows[0]["ID"].ToString());
-                        model.SmsID = num;
+                        smsID = long.Parse(set.Tables[0].Rows[0]["ID"].ToString());
+                        model.SmsID = smsID;
                     }
                     else
                     {
@@ -77,10 +77,10 @@ namespace BRABENOR.Sms
                     // A message arriving with an empty RrID gets the new SmsID as its RrID and FlowNum.
                     if (model.RrID == "")
                     {
-                        state.FlowNum = num.ToString();
-                        arg = "update Sms_SendSms set RrID=@RrID where SmsID=@SmsID";
-                        parameters = new SqlParameter[] { new SqlParameter("@RrID", num.ToString()), new SqlParameter("@SmsID", num) };
-                        DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(arg, parameters));
+                        state.FlowNum = smsID.ToString();
+                        cmdText = "update Sms_SendSms set RrID=@RrID where SmsID=@SmsID";
+                        parameters = new SqlParameter[] { new SqlParameter("@RrID", smsID.ToString()), new SqlParameter("@SmsID", smsID) };
+                        DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(cmdText, parameters));
                     }
                     DAL.DbConfig.DbHelperSQL.CommitTrain(tran);
                 }
@@ -111,7 +111,7 @@ namespace BRABENOR.Sms
             }
             // Reloads the row after commit so Send works on the stored values, not on the
             // in-memory model.
-            Model.Sms_SendSms modelSms = ssms.GetModel(num);
+            Model.Sms_SendSms modelSms = ssms.GetModel(smsID);
             return this.Send(api, modelSms, false);
         }
 

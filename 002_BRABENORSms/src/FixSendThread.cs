@@ -89,19 +89,19 @@ namespace BRABENOR.Sms
                         // The row is saved as status 8 before the entry leaves the shared list. If
                         // loading or updating throws, the entry stays and is tried again on the
                         // next pass.
-                        Model.Sms_SendSms modal = bllDb.GetModel(item.SmsId);
-                        modal.Status = (int)DbSmsStatus.FinalError;
-                        modal.ErrMsg = "超时";
-                        bllDb.Update(modal);
-                        Global.FixedSendList.Remove(Global.FixedSendList.Index(modal.SmsID));
+                        Model.Sms_SendSms model = bllDb.GetModel(item.SmsId);
+                        model.Status = (int)DbSmsStatus.FinalError;
+                        model.ErrMsg = "超时";
+                        bllDb.Update(model);
+                        Global.FixedSendList.Remove(Global.FixedSendList.Index(model.SmsID));
                     }
                     //取待发送的
                     List<FixSendSms> nSLst = Global.FixedSendList.GetNextSend();
                     foreach (FixSendSms item in nSLst)
                     {
                         SendSmsState result = bllBSendSms.ReSend(m_SollaRen.api, item.SmsId);
-                        // Only ClientWebException (106) keeps the entry queued with a new send date. Every
-                        // other code drops it from the list after a single resend.
+                        // Only ClientWebException (106) keeps the entry queued with a new send date.
+                        // Every other code drops it from the list after a single resend.
                         if (result.ReturnCode != (int)SmsReturnCodes.ClientWebException)
                         {
                             Global.FixedSendList.Remove(Global.FixedSendList.Index(item.SmsId));

@@ -40,16 +40,16 @@ namespace BRABENOR.Sms
             {
                 // Parameter 0207 holds minutes. Values below 0 or above 14400 fall back to 10
                 // minutes; for example 5 gives 300 ticks. A read or parse error keeps the default.
-                int num = int.Parse(new BLL.Sms_Param().GetModel("0207").Value);
-                if (num < 0)
+                int minutes = int.Parse(new BLL.Sms_Param().GetModel("0207").Value);
+                if (minutes < 0)
                 {
-                    num = 10;
+                    minutes = 10;
                 }
-                if (num > 14400)
+                if (minutes > 14400)
                 {
-                    num = 10;
+                    minutes = 10;
                 }
-                this.m_Interval = num * 60;
+                this.m_Interval = minutes * 60;
             }
             catch (Exception)
             {
@@ -94,11 +94,11 @@ namespace BRABENOR.Sms
                 {
                     try
                     {
-                        string str = "3,4,5,6";
-                        BLL.Sms_SendSms model = new BLL.Sms_SendSms();
-                        foreach (Model.Sms_SendSms sendsms2 in model.GetModelList(" status in (" + str + ")"))
+                        string status = "3,4,5,6";
+                        BLL.Sms_SendSms bll = new BLL.Sms_SendSms();
+                        foreach (Model.Sms_SendSms sendSms in bll.GetModelList(" status in (" + status + ")"))
                         {
-                            this.bllBSendSms.UpdateSendStateFromServer(this.m_SollaRen.api, sendsms2.SmsID);
+                            this.bllBSendSms.UpdateSendStateFromServer(this.m_SollaRen.api, sendSms.SmsID);
                         }
                     }
                     catch (Exception exception)
