@@ -360,12 +360,12 @@ namespace BRABENOR.Sms
             BRABENOR.Sms.DAL.DbConfig.DbHelperSQL.BeginTrain(out conn, out tran); //开始事务
             try
             {
-                BLL.Sms_Param bll2 = new BLL.Sms_Param();
+                BLL.Sms_Param bll = new BLL.Sms_Param();
                 foreach (Sms_Param model in models)
                 {
                     string strSql;
                     SqlParameter[] parameters;
-                    bll2.Update(model, out strSql, out parameters);
+                    bll.Update(model, out strSql, out parameters);
                     BRABENOR.Sms.DAL.DbConfig.DbHelperSQL.ExecuteSqlTran(conn, tran, new CommandInfo(strSql, parameters));
                 }
                 BRABENOR.Sms.DAL.DbConfig.DbHelperSQL.CommitTrain(tran);//提交事务
@@ -493,11 +493,9 @@ namespace BRABENOR.Sms
 
         public List<Sms_SpecialTemplate> GetSmsSpecialTemplatesByTypeID(int typeId)
         {
-            {
-                BLL.Sms_SpecialTemplate bll = new BLL.Sms_SpecialTemplate();
-                List<Sms_SpecialTemplate> lst = bll.GetModelList("smsType=" + typeId);
-                return lst;
-            }
+            BLL.Sms_SpecialTemplate bll = new BLL.Sms_SpecialTemplate();
+            List<Sms_SpecialTemplate> lst = bll.GetModelList("smsType=" + typeId);
+            return lst;
         } 
 
         #endregion
@@ -724,7 +722,7 @@ ErrMsg
                 model.BranchID = branchID;
                 model.ClientID = clientID;
                 model.OperatorID = operatorID;
-                SendSmsState sendSmsState = SendEx(model);
+                SendEx(model);
 
             }
             catch (Exception ex)

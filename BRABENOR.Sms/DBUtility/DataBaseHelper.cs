@@ -255,10 +255,9 @@ namespace BRABENOR.Sms.DBUtility
                     {
                         // A failed name lookup is ignored. A null name is then sent as DBNull and
                         // an empty name as an empty string.
-                        string Databasename = GetDbNameByMdfFile(dataBase_MDF_Address);
-                        dataBaseName = Databasename;
+                        dataBaseName = GetDbNameByMdfFile(dataBase_MDF_Address);
                     }
-                    catch (Exception G)
+                    catch (Exception)
                     {
                     }
                 }
@@ -311,10 +310,9 @@ namespace BRABENOR.Sms.DBUtility
             {
                 try
                 {
-                    string Databasename = GetDbNameByMdfFile(dataBase_MDF_Address);
-                    dataBaseName = Databasename;
+                    dataBaseName = GetDbNameByMdfFile(dataBase_MDF_Address);
                 }
-                catch (Exception G)
+                catch (Exception)
                 {
                 }
             }
